@@ -27,9 +27,8 @@ namespace Com.CalvaZa.HumanReadable
 			HumanReadableAttribute attribute = Attribute.GetCustomAttribute(field, typeof(HumanReadableAttribute)) as HumanReadableAttribute;
 			HumanReadablePair pair = new HumanReadablePair();
 			pair.Value = field.GetValue(enumInstance);
-			// Without a resource manager, or for an unmarked member, the plain member name is used
-			// and resources are never queried.
-			if (resourceManager == null || attribute == null)
+			// Without a resource manager the plain member name is used and resources are never queried.
+			if (resourceManager == null)
 			{
 				pair.HumanReadableName = pair.Value.ToString();
 			}
@@ -100,9 +99,13 @@ namespace Com.CalvaZa.HumanReadable
 
 		public static ArrayList Convert(Type enumType, CultureInfo cultureInfo)
 		{
+			return Convert(enumType, Assembly.GetCallingAssembly(), cultureInfo);
+		}
+
+		static ArrayList Convert(Type enumType, Assembly assembly, CultureInfo cultureInfo)
+		{
 			// Resources are looked up in the caller's assembly under
 			// "<AssemblyName>.HumanReadable", e.g. "MyApp.HumanReadable".
-			Assembly assembly = Assembly.GetCallingAssembly();
 			ResourceManager resourceManager = new ResourceManager(assembly.GetName().Name + ".HumanReadable", assembly);
 
 			return Convert(enumType, resourceManager, cultureInfo);
@@ -113,7 +116,7 @@ namespace Com.CalvaZa.HumanReadable
 		/// </summary>
 		public static ArrayList Convert(Type enumType)
 		{
-			return Convert(enumType, null);
+			return Convert(enumType, Assembly.GetCallingAssembly(), null);
 		}
 
 		public static string StringFor(object enumInstance, ResourceManager resourceManager, CultureInfo cultureInfo)
