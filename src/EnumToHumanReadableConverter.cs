@@ -62,11 +62,11 @@ namespace Com.CalvaZa.HumanReadable
 		/// </summary>
 		/// <param name="enumType">Enumeration type</param>
 		/// <param name="resourceManager">Resource manager that is used to obtain
-		/// human readable names for $enumType."/></param>
+		/// human readable names for <paramref name="enumType"/>.</param>
 		/// <param name="cultureInfo">Culture info, which should be used to obtain
 		/// human readable name. If this parameter is null, the current thread's culture
 		/// is used.</param>
-		/// <returns>Pairs of Value-HumanReadableName for $enumType</returns>
+		/// <returns>Pairs of Value-HumanReadableName for <paramref name="enumType"/></returns>
 		public static ArrayList Convert(Type enumType, ResourceManager resourceManager, CultureInfo cultureInfo)
 		{
 			// A null type yields an empty list rather than an exception.
