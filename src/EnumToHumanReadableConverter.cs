@@ -142,8 +142,7 @@ namespace Com.CalvaZa.HumanReadable
 				{
 					continue;
 				}
-				HumanReadablePair pair = CreatePairFor(enumType, enumInstance, field, resourceManager, cultureInfo);
-				return pair.HumanReadableName;
+				return CreatePairFor(enumType, enumInstance, field, resourceManager, cultureInfo).HumanReadableName;
 			}
 
 			// For example, an undefined value 7 of enum Color yields "Color.7".
